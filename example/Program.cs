@@ -69,7 +69,6 @@ public static class Program
         minion.MinionSplashBall = New<MinionSplashBall>().gameObject;
         Buttons = new UpgradeButton[] { Button(false, false), Button(true, false), Button(false, true) };
         Buttons[1].MinionPrefab = minion.gameObject;
-        Buttons[1].GoldPrice = 0;
 
         PlayerLoop.Load(Game.gameObject, player.gameObject, Buttons[0].gameObject, Buttons[1].gameObject, Buttons[2].gameObject);
         PlayerLoop.Run(0.1f);

@@ -76,11 +76,12 @@ public class GameTests
     [Fact]
     public void AMinionNeedsItsDiamondPrice()
     {
+        Program.Game.PlayerGold = 100;
         Program.Game.PlayerDiamond = 19;
         Program.Step("click 1");
         Assert.Null(Object.FindObjectOfType<MinionHelper>());
         Program.Game.PlayerDiamond = 20;
-        Assert.StartsWith("gold 0  damage 10  diamonds 0", Program.Step("click 1"));
+        Assert.StartsWith("gold 100  damage 10  diamonds 0", Program.Step("click 1"));
         Vector3 position = Object.FindObjectOfType<MinionHelper>().transform.position;
         Assert.InRange(position.x, -4.5f, -2.5f);
         Assert.InRange(position.y, 1f, 2f);

@@ -43,7 +43,7 @@ public class UpgradeButton : MonoBehaviour
 
     public void OnClick()
     {
-        if(gameHelper.PlayerGold >= GoldPrice && !isMinionUpgrade)
+        if(gameHelper.PlayerGold >= GoldPrice && !isMinion && !isMinionUpgrade)
         {
             gameHelper.PlayerGold -= GoldPrice;
             if(!isMinion)
