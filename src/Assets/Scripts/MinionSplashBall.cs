@@ -4,7 +4,7 @@ public class MinionSplashBall : MonoBehaviour
 {
     [HideInInspector] public int Damage;
 
-    EnemyHelper enemey;
+    EnemyHelper enemy;
     // Start is called before the first frame update
     void Start()
     {
@@ -14,15 +14,15 @@ public class MinionSplashBall : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (!enemey)
+        if (!enemy)
         {
-            enemey = FindObjectOfType<EnemyHelper>();
+            enemy = FindObjectOfType<EnemyHelper>();
         }
 
-        transform.position = Vector2.MoveTowards(transform.position, enemey.transform.position, Time.deltaTime * 10f);
-        if(Vector2.Distance(transform.position, enemey.transform.position) <= 0.5f)
+        transform.position = Vector2.MoveTowards(transform.position, enemy.transform.position, Time.deltaTime * 10f);
+        if(Vector2.Distance(transform.position, enemy.transform.position) <= 0.5f)
         {
-            enemey.GetAttack(Damage);
+            enemy.GetAttack(Damage);
             Destroy(gameObject);
         }
     }
