@@ -23,11 +23,11 @@ public class MinionHelper : MonoBehaviour
 
     void Attack()
     {
-        GameObject minion = Instantiate(MinionSplashBall);
-        minion.transform.position = transform.position;
+        GameObject splashBall = Instantiate(MinionSplashBall);
+        splashBall.transform.position = transform.position;
 
         Invoke("Attack", MinionAttackTime);
-        minion.GetComponent<MinionSplashBall>().Damage = gh.MinionDamage; ;
+        splashBall.GetComponent<MinionSplashBall>().Damage = gh.MinionDamage;
         
         print(gh.MinionDamage);
     }
