@@ -62,8 +62,7 @@ public class UpgradeButton : MonoBehaviour
             gameHelper.PlayerDiamond -= DiamondPrice;
 
             GameObject minion = Instantiate(MinionPrefab);
-            Vector3 randPower = new Vector3(Random.Range(-4.5f, -2.5f), Random.Range(1f, 2f), 0); 
-            minion.transform.position = randPower;
+            minion.transform.position = new Vector3(Random.Range(-4.5f, -2.5f), Random.Range(1f, 2f), 0);
         }
 
         if(isMinionUpgrade && gameHelper.PlayerDiamond >= DiamondPrice)
