@@ -1,4 +1,4 @@
-// One test for each job in shared/JOBS.md, and the branches that it rests on, through the start's scene and commands.
+// One test for each part of the game, and the branches that it rests on, through the start's scene and commands.
 using UnityEngine;
 using Xunit;
 
